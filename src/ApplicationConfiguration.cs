@@ -1,0 +1,16 @@
+namespace GameGUI
+{
+    internal static class ApplicationConfiguration
+    {
+        /// <summary>
+        ///  Initializes the application configuration.
+        /// </summary>
+        public static void Initialize()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // SystemAware uses one system DPI; other monitors get bitmap-stretched windows.
+            Application.SetHighDpiMode(HighDpiMode.SystemAware);
+        }
+    }
+}

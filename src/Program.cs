@@ -1,0 +1,20 @@
+using GameGUI;
+
+namespace GameGUI
+{
+    static class Program
+    {
+        /// <summary>
+        ///  The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // To customize application configuration such as set high DPI settings or default font,
+            // see https://aka.ms/applicationconfiguration.
+            ApplicationConfiguration.Initialize();
+            // StartMenu is the main form: the app exits when it closes, so Game only hides it.
+            Application.Run(new StartMenu());
+        }
+    }
+}
