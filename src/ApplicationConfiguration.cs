@@ -9,8 +9,6 @@ namespace GameGUI
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // SystemAware uses one system DPI; other monitors get bitmap-stretched windows.
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
         }
     }
 }

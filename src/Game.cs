@@ -488,7 +488,7 @@ namespace GameGUI
         {
             // Relative path, resolved against the working directory. Image.FromFile throws if the
             // file is missing, and the exception reaches the calling handler's message box.
-            string cardImagePath = $@"images\71x96\{cardToShow.FaceValue}{cardToShow.Suit}.png";
+            string cardImagePath = $@"images/71x96/{cardToShow.FaceValue}{cardToShow.Suit}.png";
             // Index 0 sits furthest right, 16 pixels per step; with HandSize 7 it is at X 112.
             return new()
             {
@@ -525,7 +525,7 @@ namespace GameGUI
 
         private static PictureBox SmallCardPictureOf(Card cardToShow, int cardIndex, int handSize)
         {
-            string cardImagePath = $@"images\36x48\{cardToShow.FaceValue}{cardToShow.Suit}.png";
+            string cardImagePath = $@"images/36x48/{cardToShow.FaceValue}{cardToShow.Suit}.png";
             return new()
             {
                 Image = Image.FromFile(cardImagePath),
@@ -567,7 +567,7 @@ namespace GameGUI
             // With an empty deck no picture is added, so there is nothing to click.
             if (gameForm.rummy.DeckCount > 0)
             {
-                string deckImagePath = @"images\71x96\cardback.png";
+                string deckImagePath = @"images/71x96/cardback.png";
                 gameForm.deckPanel.Controls.Add(new PictureBox()
                 {
                     Image = Image.FromFile(deckImagePath),
@@ -587,7 +587,7 @@ namespace GameGUI
             if (gameForm.rummy.DiscardCount > 0)
             {
                 Card discardTopCard = gameForm.rummy.DiscardTopCard;
-                string discardImagePath = $@"images\71x96\{discardTopCard.FaceValue}{discardTopCard.Suit}.png";
+                string discardImagePath = $@"images/71x96/{discardTopCard.FaceValue}{discardTopCard.Suit}.png";
                 gameForm.discardPanel.Controls.Add(new PictureBox()
                 {
                     Image = Image.FromFile(discardImagePath),

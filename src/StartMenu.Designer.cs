@@ -37,7 +37,6 @@ namespace GameGUI
             // 
             this.txtNumberOfPlayers.Location = new System.Drawing.Point(51, 13);
             this.txtNumberOfPlayers.Name = "txtNumberOfPlayers";
-            this.txtNumberOfPlayers.PlaceholderText = "Number Of Players";
             this.txtNumberOfPlayers.Size = new System.Drawing.Size(108, 23);
             this.txtNumberOfPlayers.TabIndex = 0;
             // 
@@ -66,6 +65,7 @@ namespace GameGUI
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(211, 109);
+            this.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.Controls.Add(this.btnExit);
             this.Controls.Add(this.btnStartGame);
             this.Controls.Add(this.txtNumberOfPlayers);

@@ -1,0 +1,9 @@
+namespace GameLibraries
+{
+    public enum GamePhase
+    {
+        DRAW_CARD,
+        DROP_CARD,
+        GAME_FINISHED
+    }
+}
