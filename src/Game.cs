@@ -457,6 +457,9 @@ namespace GameGUI
             // it gets one handler each time.
             gameForm.meldsPanel[gameForm.meldsPanel.Count - 1].Click += gameForm.addNewMeldPanel_Click;
             gameForm.Controls.Add(gameForm.deckPanel);
+            // Wired once for each new panel, so an empty pile still takes a discard and one click is
+            // one move.
+            gameForm.discardPanel.Click += gameForm.DrawDropCardFromDiscard_Click;
             gameForm.Controls.Add(gameForm.discardPanel);
             gameForm.Controls.Add(gameForm.playerPanel);
             gameForm.Controls.Add(gameForm.playerLabel);
@@ -596,7 +599,6 @@ namespace GameGUI
                     Height = 96
                 });
                 gameForm.discardPanel.Controls[0].Click += gameForm.DrawDropCardFromDiscard_Click;
-                gameForm.discardPanel.Click += gameForm.DrawDropCardFromDiscard_Click;
             }
         }
         #endregion

@@ -92,6 +92,24 @@ namespace GameGUI.Tests
         }
 
         [Fact]
+        public void EachDiscardOntoAnEmptyPileIsOneMove()
+        {
+            Game game = new(3, new StartMenu());
+            for (int turn = 0; turn < 2; turn++)
+            {
+                // Take the only discard, then discard onto the empty panel.
+                Click(game.discardPanel.Controls[0]);
+                Card card = game.rummy.Players[turn].Hand[0];
+                Click(HandCardOf(game, card));
+                Click(game.discardPanel);
+
+                Assert.Equal(turn + 1, game.rummy.PlayerTurn);
+                Assert.Equal(GamePhase.DRAW_CARD, game.rummy.GamePhase);
+                Assert.Same(card, game.rummy.DiscardTopCard);
+            }
+        }
+
+        [Fact]
         public void LayDownAMeldAndAddToIt()
         {
             Game game = new(3, new StartMenu());
