@@ -164,13 +164,11 @@ namespace GameLibraries
         private static List<Card> ValidMeldOf(List<Card> cards)
         {
             List<Card> ordered = cards.OrderBy(card => card.FaceValue).ToList();
-            bool isSet = cards.Count >= 3
-                && cards.All(card => card.FaceValue == cards[0].FaceValue)
+            bool isSet = cards.All(card => card.FaceValue == cards[0].FaceValue)
                 && cards.Select(card => card.Suit).Distinct().Count() == cards.Count;
-            bool isRun = cards.Count >= 3
-                && cards.All(card => card.Suit == cards[0].Suit)
+            bool isRun = cards.All(card => card.Suit == cards[0].Suit)
                 && Enumerable.Range(0, ordered.Count).All(i => ordered[i].FaceValue - ordered[0].FaceValue == i);
-            if (!isSet && !isRun)
+            if (cards.Count < 3 || !isSet && !isRun)
             {
                 throw new InvalidOperationException("A meld is 3 or 4 cards of one value in different suits, or 3 or more cards in a row of one suit.");
             }
