@@ -201,9 +201,9 @@ namespace GameGUI
 
         private void CreateGUIObjects(int numberOfplayers, int playersHandSize)
         {
-            // Removes every control from the form. renderEverything adds the new set, so it must
-            // run after this.
-            Controls.Clear();
+            // Removes and disposes every control of the form. renderEverything adds the new set, so
+            // it must run after this.
+            GUIRender.ClearAndDispose(this);
             playersPanel = CreatePlayersPanels(numberOfplayers, playersHandSize);
             // Labels take their X from the panels, so each panel is created before its labels.
             playersLabel = CreatePlayerLabels(playersPanel);
@@ -464,6 +464,21 @@ namespace GameGUI
             gameForm.Controls.Add(gameForm.playerPanel);
             gameForm.Controls.Add(gameForm.playerLabel);
         }
+
+        /// <summary>
+        /// Removes and disposes the controls inside parent, and the images of its pictures, which
+        /// Controls.Clear would leave undisposed on every redraw.
+        /// </summary>
+        public static void ClearAndDispose(Control parent)
+        {
+            foreach (Control control in parent.Controls.Cast<Control>().ToList())
+            {
+                ClearAndDispose(control);
+                Image image = (control as PictureBox)?.Image;
+                control.Dispose();
+                image?.Dispose();
+            }
+        }
         #endregion
 
         #region Show Players Hand
@@ -476,7 +491,7 @@ namespace GameGUI
             playersHands.Remove(CurrentHand);
             for (int i = 0; i < playersHands.Count; i++)
             {
-                gameForm.playersPanel[i].Controls.Clear();
+                ClearAndDispose(gameForm.playersPanel[i]);
 
                 for (int j = 0; j < playersHands[i].Count; j++)
                 {
@@ -566,7 +581,7 @@ namespace GameGUI
         #region Show Deck
         public static void ShowDeck(Game gameForm)
         {
-            gameForm.deckPanel.Controls.Clear();
+            ClearAndDispose(gameForm.deckPanel);
             // With an empty deck no picture is added, so there is nothing to click.
             if (gameForm.rummy.DeckCount > 0)
             {
@@ -578,14 +593,15 @@ namespace GameGUI
                     Width = 71,
                     Height = 96
                 });
-                // The handler goes on the new picture; Clear has already dropped the previous one.
+                // The handler goes on the new picture; ClearAndDispose has already dropped the
+                // previous one.
                 gameForm.deckPanel.Controls[0].Click += gameForm.DrawCardFromDeck_Click;
             }
         }
 
         public static void ShowDiscard(Game gameForm)
         {
-            gameForm.discardPanel.Controls.Clear();
+            ClearAndDispose(gameForm.discardPanel);
             // Only the top card is shown; an empty pile leaves the panel blank.
             if (gameForm.rummy.DiscardCount > 0)
             {
@@ -606,7 +622,7 @@ namespace GameGUI
         #region Player hand
         public static void ShowPlayerHand(Game gameForm)
         {
-            gameForm.playerPanel.Controls.Clear();
+            ClearAndDispose(gameForm.playerPanel);
 
             List<Card> playersHand = gameForm.rummy.PlayersHands[gameForm.rummy.PlayerTurn];
 
