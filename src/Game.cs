@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using GameLibraries;
+using static GameGUI.GUIConst;
 using static GameGUI.GUIObjects;
 
 namespace GameGUI
@@ -283,12 +284,12 @@ namespace GameGUI
         public static List<Panel> CreatePlayersPanels(int numberOfplayers, int playersHandSize)
         {
             // For a hand of 7: 71 + 7 * 16 = 183 pixels.
-            int pnlWidth = CalculatePanelWidth(playersHandSize, 71, 16);
+            int pnlWidth = CalculatePanelWidth(playersHandSize, CARD_WIDTH, CARD_OFFSET);
 
-            Size pnlSize = new(pnlWidth, 96);
+            Size pnlSize = new(pnlWidth, CARD_HEIGHT);
             // One panel per opponent; the current player's hand has its own panel below.
             int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanelsBySameWidth(numberOfplayers - 1, pnlSize.Width);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, 80);
+            Point pnlLocation = new(pnlDistanceBetwallSpace, HAND_POSITION_Y);
 
             List<Panel> pnlPlayersPanels = new();
             for (int i = 0; i < numberOfplayers - 1; i++)
@@ -305,7 +306,7 @@ namespace GameGUI
             // 3 * 183) / 4 = 118, so panels start at 118, 419 and 720. With one player there are
             // no panels and the result is 1024. It turns negative once the panels together are
             // wider than 1024.
-            return (1024 - (panelWidth * numberOfPanels)) / (numberOfPanels + 1);
+            return (DEFAULT_FORM_WIDTH - (panelWidth * numberOfPanels)) / (numberOfPanels + 1);
         }
 
         public static List<Label> CreatePlayerLabels(List<Panel> pnlPlayersPanels)
@@ -314,11 +315,11 @@ namespace GameGUI
 
             Size lblSize = new(120, 24);
             // Y 188 is the hand row (80) plus the card height (96) plus 12.
-            Point lblLocation = new(0, 188);
+            Point lblLocation = new(0, PLAYERS_TEXT_POSITION_Y);
             for (int i = 0; i < pnlPlayersPanels.Count; i++)
             {
                 lblLocation.X = pnlPlayersPanels[i].Location.X;
-                Label lblPlayerName = new() { Name = $"lblPlayerName{i}", Location = lblLocation, Size = lblSize, Font = new("Segoe UI", 12F, FontStyle.Bold, GraphicsUnit.Point), Text = $"PlayerName{i}" };
+                Label lblPlayerName = new() { Name = $"lblPlayerName{i}", Location = lblLocation, Size = lblSize, Font = new("Segoe UI", TEXT_SIZE, FontStyle.Bold, GraphicsUnit.Point), Text = $"PlayerName{i}" };
                 playersLabel.Add(lblPlayerName);
             }
             return playersLabel;
@@ -326,8 +327,8 @@ namespace GameGUI
 
         public static List<Panel> CreateMeldPanels(List<Meld> gameMelds)
         {
-            Point pnlLocation = new(0, 248);
-            Size pnlSize = new(0, 48);
+            Point pnlLocation = new(0, MELD_POSITION_Y);
+            Size pnlSize = new(0, SMALL_CARD_HEIGHT);
 
             List<Panel> pnlMelds = new();
 
@@ -335,16 +336,16 @@ namespace GameGUI
             foreach (var meld in gameMelds)
             {
                 // A three-card meld: 36 + 3 * 8 = 60.
-                pnlWidths.Add(CalculatePanelWidth(meld.Count, 36, 8));
+                pnlWidths.Add(CalculatePanelWidth(meld.Count, SMALL_CARD_WIDTH, SMALL_CARD_OFFSET));
             }
             // The extra 36 and count + 1 reserve room for the add-new-meld panel. Two three-card
             // melds: (1024 - 156) / 4 = 217, placing panels at 217 and 494 and the add panel at
             // 771. With no melds, the add panel sits at 494.
-            int pnlDistanceBetwall = CalculateDistanceBetweenPanels(CalculateTotalWidth(pnlWidths) + 36, gameMelds.Count + 1);
+            int pnlDistanceBetwall = CalculateDistanceBetweenPanels(CalculateTotalWidth(pnlWidths) + SMALL_CARD_WIDTH, gameMelds.Count + 1);
 
             for (int i = 0; i < gameMelds.Count; i++)
             {
-                int pnlWidth = CalculatePanelWidth(gameMelds[i].Count, 36, 8);
+                int pnlWidth = CalculatePanelWidth(gameMelds[i].Count, SMALL_CARD_WIDTH, SMALL_CARD_OFFSET);
                 pnlSize.Width = pnlWidth;
                 pnlLocation.X += pnlDistanceBetwall;
                 Panel pnlMeld = new() { Name = $"meld{i}", Location = pnlLocation, Size = pnlSize, BorderStyle = BorderStyle.FixedSingle };
@@ -362,7 +363,7 @@ namespace GameGUI
 
         public static Panel CreateAddNewMeldPanel(Point pnlLocation)
         {
-            Size pnlSize = new(36, 48);
+            Size pnlSize = new(SMALL_CARD_WIDTH, SMALL_CARD_HEIGHT);
             Panel pnlAddNewMeld = new() { Name = "pnlAddNewMeld", Location = pnlLocation, Size = pnlSize, BorderStyle = BorderStyle.FixedSingle };
 
             return pnlAddNewMeld;
@@ -373,7 +374,7 @@ namespace GameGUI
             // Cards overlap by the offset and index 0 sits furthest right at count * offset. The
             // width is therefore the card width plus count * offset; a single card gets exactly
             // the card width.
-            if (handSize == 1)
+            if (handSize == ONE_CARD_SIZE)
             {
                 return cardWidth;
             }
@@ -394,7 +395,7 @@ namespace GameGUI
         {
             // numberOfPanels + 1 equal gaps across 1024 pixels; integer division drops the
             // remainder.
-            return (1024 - totalPanelWidth) / (numberOfPanels + 1);
+            return (DEFAULT_FORM_WIDTH - totalPanelWidth) / (numberOfPanels + 1);
         }
 
         public static Panel CreateDeckPanel()
@@ -402,24 +403,24 @@ namespace GameGUI
             // Deck and discard are two 71-wide panels: (1024 - 142) / 3 = 294. The deck starts at
             // 294 and the discard at 294 * 2 + 71 = 659.
             int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(142, 2);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, 344);
-            return new() { Name = "pnlDeck", Size = new(71, 96), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
+            Point pnlLocation = new(pnlDistanceBetwallSpace, DECK_POSITION_Y);
+            return new() { Name = "pnlDeck", Size = new(CARD_WIDTH, CARD_HEIGHT), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
         }
 
         public static Panel CreateDiscardPanel()
         {
             int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(142, 2);
-            Point pnlLocation = new(pnlDistanceBetwallSpace * 2 + 71, 344);
-            return new() { Name = "pnlDiscard", Size = new(71, 96), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
+            Point pnlLocation = new(pnlDistanceBetwallSpace * 2 + CARD_WIDTH, DECK_POSITION_Y);
+            return new() { Name = "pnlDiscard", Size = new(CARD_WIDTH, CARD_HEIGHT), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
         }
 
         public static Panel CreatePlayerPanel(int playersHandSize)
         {
-            int pnlWidth = CalculatePanelWidth(playersHandSize, 71, 16);
-            Size pnlSize = new(pnlWidth, 96);
+            int pnlWidth = CalculatePanelWidth(playersHandSize, CARD_WIDTH, CARD_OFFSET);
+            Size pnlSize = new(pnlWidth, CARD_HEIGHT);
             // Centred: a 183-wide hand starts at (1024 - 183) / 2 = 420.
             int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(pnlSize.Width, 1);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, 488);
+            Point pnlLocation = new(pnlDistanceBetwallSpace, PLAYER_POSITION_Y);
             return new() { Name = "pnlPlayer", Size = pnlSize, Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
 
         }
@@ -428,8 +429,8 @@ namespace GameGUI
         {
             Size lblSize = new(120, 24);
             // 596 is the player row (488) plus the card height (96) plus 12.
-            Point lblLocation = new(playerPanel.Location.X, 596);
-            return new() { Name = "lblPlayerName", Location = lblLocation, Size = lblSize, Font = new("Segoe UI", 12F, FontStyle.Bold, GraphicsUnit.Point), Text = "Player Name" };
+            Point lblLocation = new(playerPanel.Location.X, PLAYER_TEXT_POSITION_Y);
+            return new() { Name = "lblPlayerName", Location = lblLocation, Size = lblSize, Font = new("Segoe UI", TEXT_SIZE, FontStyle.Bold, GraphicsUnit.Point), Text = "Player Name" };
         }
     }
 
@@ -512,9 +513,9 @@ namespace GameGUI
             {
                 Image = Image.FromFile(cardImagePath),
                 Text = $"{cardToShow.FaceValue}",
-                Width = 71,
-                Height = 96,
-                Left = 16 * (handSize - cardIndex),
+                Width = CARD_WIDTH,
+                Height = CARD_HEIGHT,
+                Left = CARD_OFFSET * (handSize - cardIndex),
                 Tag = cardToShow
             };
         }
@@ -548,9 +549,9 @@ namespace GameGUI
             {
                 Image = Image.FromFile(cardImagePath),
                 Text = $"{cardToShow.FaceValue}",
-                Width = 36,
-                Height = 48,
-                Left = 8 * (handSize - cardIndex),
+                Width = SMALL_CARD_WIDTH,
+                Height = SMALL_CARD_HEIGHT,
+                Left = SMALL_CARD_OFFSET * (handSize - cardIndex),
                 Tag = cardToShow
             };
         }
@@ -590,8 +591,8 @@ namespace GameGUI
                 {
                     Image = Image.FromFile(deckImagePath),
                     Text = "Main Deck",
-                    Width = 71,
-                    Height = 96
+                    Width = CARD_WIDTH,
+                    Height = CARD_HEIGHT
                 });
                 // The handler goes on the new picture; ClearAndDispose has already dropped the
                 // previous one.
@@ -611,8 +612,8 @@ namespace GameGUI
                 {
                     Image = Image.FromFile(discardImagePath),
                     Text = "Discard Deck",
-                    Width = 71,
-                    Height = 96
+                    Width = CARD_WIDTH,
+                    Height = CARD_HEIGHT
                 });
                 gameForm.discardPanel.Controls[0].Click += gameForm.DrawDropCardFromDiscard_Click;
             }
