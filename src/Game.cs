@@ -159,10 +159,10 @@ namespace GameGUI
         {
             try
             {
-                PictureBox cardPicturePanel = (PictureBox)sender;
+                PictureBox cardPictureBox = (PictureBox)sender;
                 // ShowMelds replaces each small card's Tag with its Meld, so clicking any card of
                 // a meld identifies that meld.
-                Meld meldToAddCard = (Meld)cardPicturePanel.Tag;
+                Meld meldToAddCard = (Meld)cardPictureBox.Tag;
                 rummy.playerAddCardToMeld(meldToAddCard);
                 // Rebuilt for the same reason as after creating a meld.
                 CreateGUIObjects(rummy.NumberOfPlayers, rummy.HandSize);
@@ -288,14 +288,14 @@ namespace GameGUI
 
             Size pnlSize = new(pnlWidth, CARD_HEIGHT);
             // One panel per opponent; the current player's hand has its own panel below.
-            int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanelsBySameWidth(numberOfplayers - 1, pnlSize.Width);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, HAND_POSITION_Y);
+            int pnlDistanceBetween = CalculateDistanceBetweenPanelsBySameWidth(numberOfplayers - 1, pnlSize.Width);
+            Point pnlLocation = new(pnlDistanceBetween, HAND_POSITION_Y);
 
             List<Panel> pnlPlayersPanels = new();
             for (int i = 0; i < numberOfplayers - 1; i++)
             {
                 Panel pnlPlayerHand = new() { Name = $"pnlPlayerHand{i}", Size = pnlSize, Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
-                pnlLocation.X += pnlDistanceBetwallSpace + pnlPlayerHand.Width;
+                pnlLocation.X += pnlDistanceBetween + pnlPlayerHand.Width;
                 pnlPlayersPanels.Add(pnlPlayerHand);
             }
             return pnlPlayersPanels;
@@ -341,18 +341,18 @@ namespace GameGUI
             // The extra 36 and count + 1 reserve room for the add-new-meld panel. Two three-card
             // melds: (1024 - 156) / 4 = 217, placing panels at 217 and 494 and the add panel at
             // 771. With no melds, the add panel sits at 494.
-            int pnlDistanceBetwall = CalculateDistanceBetweenPanels(CalculateTotalWidth(pnlWidths) + SMALL_CARD_WIDTH, gameMelds.Count + 1);
+            int pnlDistanceBetween = CalculateDistanceBetweenPanels(CalculateTotalWidth(pnlWidths) + SMALL_CARD_WIDTH, gameMelds.Count + 1);
 
             for (int i = 0; i < gameMelds.Count; i++)
             {
                 int pnlWidth = CalculatePanelWidth(gameMelds[i].Count, SMALL_CARD_WIDTH, SMALL_CARD_OFFSET);
                 pnlSize.Width = pnlWidth;
-                pnlLocation.X += pnlDistanceBetwall;
+                pnlLocation.X += pnlDistanceBetween;
                 Panel pnlMeld = new() { Name = $"meld{i}", Location = pnlLocation, Size = pnlSize, BorderStyle = BorderStyle.FixedSingle };
                 pnlLocation.X += pnlWidth;
                 pnlMelds.Add(pnlMeld);
             }
-            pnlLocation.X += pnlDistanceBetwall;
+            pnlLocation.X += pnlDistanceBetween;
 
             // Must stay last, because ShowPanels wires its click by taking the final entry.
             Panel pnlAddNewMeld = CreateAddNewMeldPanel(pnlLocation);
@@ -402,15 +402,15 @@ namespace GameGUI
         {
             // Deck and discard are two 71-wide panels: (1024 - 142) / 3 = 294. The deck starts at
             // 294 and the discard at 294 * 2 + 71 = 659.
-            int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(142, 2);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, DECK_POSITION_Y);
+            int pnlDistanceBetween = CalculateDistanceBetweenPanels(142, 2);
+            Point pnlLocation = new(pnlDistanceBetween, DECK_POSITION_Y);
             return new() { Name = "pnlDeck", Size = new(CARD_WIDTH, CARD_HEIGHT), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
         }
 
         public static Panel CreateDiscardPanel()
         {
-            int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(142, 2);
-            Point pnlLocation = new(pnlDistanceBetwallSpace * 2 + CARD_WIDTH, DECK_POSITION_Y);
+            int pnlDistanceBetween = CalculateDistanceBetweenPanels(142, 2);
+            Point pnlLocation = new(pnlDistanceBetween * 2 + CARD_WIDTH, DECK_POSITION_Y);
             return new() { Name = "pnlDiscard", Size = new(CARD_WIDTH, CARD_HEIGHT), Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
         }
 
@@ -419,8 +419,8 @@ namespace GameGUI
             int pnlWidth = CalculatePanelWidth(playersHandSize, CARD_WIDTH, CARD_OFFSET);
             Size pnlSize = new(pnlWidth, CARD_HEIGHT);
             // Centred: a 183-wide hand starts at (1024 - 183) / 2 = 420.
-            int pnlDistanceBetwallSpace = CalculateDistanceBetweenPanels(pnlSize.Width, 1);
-            Point pnlLocation = new(pnlDistanceBetwallSpace, PLAYER_POSITION_Y);
+            int pnlDistanceBetween = CalculateDistanceBetweenPanels(pnlSize.Width, 1);
+            Point pnlLocation = new(pnlDistanceBetween, PLAYER_POSITION_Y);
             return new() { Name = "pnlPlayer", Size = pnlSize, Location = pnlLocation, BorderStyle = BorderStyle.FixedSingle };
 
         }
@@ -486,10 +486,10 @@ namespace GameGUI
         public static void ShowPlayersHand(Game gameForm)
         {
             List<List<Card>> playersHands = gameForm.rummy.PlayersHands;
-            List<Card> CurrentHand = playersHands[gameForm.rummy.PlayerTurn];
+            List<Card> currentHand = playersHands[gameForm.rummy.PlayerTurn];
             // Leaves the opponents in turn order, so index i lines up with playersPanel[i], the
             // same order ShowPlayersNames uses.
-            playersHands.Remove(CurrentHand);
+            playersHands.Remove(currentHand);
             for (int i = 0; i < playersHands.Count; i++)
             {
                 ClearAndDispose(gameForm.playersPanel[i]);
