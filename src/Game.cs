@@ -82,7 +82,6 @@ namespace GameGUI
         {
             try
             {
-                PictureBox cardPictureBox = (PictureBox)sender;
                 if (rummy.GamePhase == GamePhase.DRAW_CARD)
                 {
                     rummy.PlayerDrawCardFromDeck();
@@ -570,11 +569,11 @@ namespace GameGUI
                 // and 3 go to labels 0, 1 and 2.
                 if (i == gameForm.rummy.PlayerTurn)
                 {
-                    gameForm.playerLabel.Text = $"{players[i].Name}";
+                    gameForm.playerLabel.Text = players[i].Name;
                     iLbl++;
                     continue;
                 }
-                gameForm.playersLabel[i - iLbl].Text = $"{players[i].Name}";
+                gameForm.playersLabel[i - iLbl].Text = players[i].Name;
             }
         }
         #endregion

@@ -1,5 +1,3 @@
-using GameGUI;
-
 namespace GameGUI
 {
     static class Program
